@@ -121,7 +121,9 @@ public static class Engine {
 		for (int i = 0; i < cs.Length; i++) for (int j = i + 1; j < cs.Length; j++){
 			Vector3 d = cs[i].gameObject.transform.position + -1 * cs[j].gameObject.transform.position;
 			float r = cs[i].radius + cs[j].radius;
-			if (d.x * d.x + d.y * d.y + d.z * d.z >= r * r || !now.Add((cs[i], cs[j])) || touching.Contains((cs[i], cs[j]))) continue;
+			if (d.x * d.x + d.y * d.y + d.z * d.z >= r * r) continue;
+			now.Add((cs[i], cs[j]));
+			if (touching.Contains((cs[i], cs[j]))) continue;
 			cs[i].gameObject.SendMessage("OnTriggerEnter", cs[j]);
 			cs[j].gameObject.SendMessage("OnTriggerEnter", cs[i]);
 		}
