@@ -16,8 +16,6 @@ public class firer : MonoBehaviour
    	
    	// Update is called once per frame
    	public virtual void  Update (){
-   		bool pokeAllowed = true;
-
       	// Clamps travel to at most 10 units below the starting x, the direction the push force
       	// drives it.
       	if (transform.position.x < originalPosX - 10){
@@ -25,7 +23,7 @@ public class firer : MonoBehaviour
 			}
 	      	
        // Pushes fire on mouse release only while pushes remain, so each click spends exactly one.
-       if (gameCont.canPoke()==pokeAllowed){
+       if (gameCont.canPoke()){
        	if (Input.GetMouseButtonUp(0)){         		
          	rigidbody.AddForce(new Vector3(-8000, 0, 0));
          	

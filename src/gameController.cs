@@ -28,7 +28,7 @@ public class gameController : MonoBehaviour
 		
 		
 		// True while pushes is above zero.
-		return (pokes <= 0?  0:  1) != 0;
+		return pokes > 0;
     }
     
     public virtual void  endGame (){
