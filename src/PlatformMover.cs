@@ -51,9 +51,8 @@ public class PlatformMover : MonoBehaviour
     public virtual void  OnTriggerEnter ( Collider other  ){
 		// Copies only the x velocity from layer 9 objects, keeping this body's own y and z.
 		if (other.gameObject.layer == 9){
-			float x = other.gameObject.rigidbody.velocity.x ;
 			var velocity = rigidbody.velocity;
-            velocity.x = x;
+            velocity.x = other.gameObject.rigidbody.velocity.x;
             rigidbody.velocity = velocity;
 		}
     }

@@ -15,7 +15,7 @@ public class mousey : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 	  	// Each mouse pixel moves 0.1 units along z, e.g. y 100 gives originalPos.z + 0.
-	  	tryPos = originalPos.z  + ((Input.mousePosition.y  * 0.1f)) - 10;
+	  	tryPos = originalPos.z  + Input.mousePosition.y * 0.1f - 10;
 	  	
     	// Clamps z to the range -604 to -590 regardless of the start position.
     	if (tryPos > -590){
