@@ -5,9 +5,7 @@ public class DuckTarget : MonoBehaviour {
 	
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		// Layer 9 contacts are ignored; anything else scores once and removes the target.
-		if (other.gameObject.layer == 9){
-		}
-		else {
+		if (other.gameObject.layer != 9){
 			gameCont.scored();
 			Destroy(this.gameObject);
 			
