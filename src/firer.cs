@@ -22,7 +22,7 @@ public class firer : MonoBehaviour
         	transform.position = new Vector3(originalPosX - 10, transform.position.y, transform.position.z);
 			}
 	      	
-       // Pushes fire on mouse release only while pushes remain, so each click spends exactly one.
+       // Pokes fire on mouse release only while pokes remain, so each click spends exactly one.
        if (gameCont.canPoke()){
        	if (Input.GetMouseButtonUp(0)){         		
          	rigidbody.AddForce(new Vector3(-8000, 0, 0));

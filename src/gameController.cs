@@ -8,7 +8,7 @@ public class gameController : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Set in the constructor, so every scene load starts with four pushes.
+	/// Set in the constructor, so every scene load starts with four pokes.
 	/// </summary>
 	public gameController (){
 		pokes = 4;
@@ -27,7 +27,7 @@ public class gameController : MonoBehaviour
 	public virtual bool  canPoke (){
 		
 		
-		// True while pushes is above zero.
+		// True while pokes is above zero.
 		return pokes > 0;
     }
     
@@ -59,7 +59,7 @@ public class gameController : MonoBehaviour
           		GUI.Label(new Rect(240, 300, 100, 70), "GAME OVER. FINAL SCORE " + score);
       		if (GUI.Button(new Rect(240, 370, 100,30), "PLAY AGAIN"))
           		{
-          			// Reloading the scene recreates this controller, resetting pushes, score and
+          			// Reloading the scene recreates this controller, resetting pokes, score and
           			// gameOver.
           			Application.LoadLevel(Application.loadedLevel);
       		}
